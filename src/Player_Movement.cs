@@ -26,7 +26,7 @@ public class Player_Movement : MonoBehaviour {
 		}
 
 		// Input still runs while paused, so the pause flag blocks forces here.
-		if (rigidbody2D.velocity.x < top_speed && !cam.isPaused()) {
+		if (rigidbody2D.velocity.x * Input.GetAxis ("Horizontal") < top_speed && !cam.isPaused()) {
 			rigidbody2D.AddForce (new Vector2 (Input.GetAxis ("Horizontal") * move_speed, 0));
 		}
 		anim.SetFloat ("Speed", Mathf.Abs(rigidbody2D.velocity.x));
