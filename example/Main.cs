@@ -1,4 +1,4 @@
-// The engine's part: builds the level "main" and plays a frame a line of input.
+// The engine's part: loads the level "main" and plays a frame a line of keys.
 using UnityEngine;
 
 public static class Program {

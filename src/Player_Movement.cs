@@ -32,7 +32,7 @@ public class Player_Movement : MonoBehaviour {
 		anim.SetFloat ("Speed", Mathf.Abs(rigidbody2D.velocity.x));
 
 		//jump when grounded
-		if (Input.GetKeyDown (KeyCode.Space) && grounded) {
+		if (Input.GetKeyDown (KeyCode.Space) && grounded && !cam.isPaused()) {
 			rigidbody2D.AddForce(new Vector2 (0, jump_force));
 			// Cleared on jump and set again only by touching Ground, which prevents repeated jumps
 			// in the air.
