@@ -30,8 +30,7 @@ public class Camera_Follow : MonoBehaviour {
 		}
 		score_text.text = "" + score;
 		// The camera tracks only the hero's x; y stays 0 and z stays -30.
-		Vector3 vec = new Vector3 (hero.position.x, 0, -30);
-		transform.position = vec;
+		transform.position = new Vector3 (hero.position.x, 0, -30);
 	}
 
 	public void setScore(int new_score) {
